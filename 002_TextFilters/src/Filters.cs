@@ -1,10 +1,51 @@
 using System;
 using System.Text.RegularExpressions;
 
-namespace TextFilters
+namespace Filters
 {
-    public class Filters
+    public class TextFilters
     {
+        /// <summary>
+        /// Every digit; each match is one digit, so all of them are gathered
+        /// </summary>
+        public const string intPattern = "(?<Number>[0-9])";
+
+        /// <summary>
+        /// The first number in the text, with one OR NO '.'
+        /// </summary>
+        public const string decPattern = @"^[^0-9]*(?<Number>[0-9]+(\.[0-9]*)?)";
+
+        /// <summary>
+        /// The first number in the text, with at most two decimals; a leading '$' is dropped
+        /// </summary>
+        public const string currPattern = @"^[^0-9]*(?<Number>[0-9]+(\.[0-9]{0,2})?)";
+
+        /// <summary>
+        /// Returns the Number groups that Pattern finds in the text, with a leading '-' kept unless PositiveOnly
+        /// </summary>
+        /// <param name="Pattern">intPattern, decPattern or currPattern</param>
+        /// <param name="SourceString"></param>
+        /// <param name="PositiveOnly">true drops a leading '-'</param>
+        /// <returns>A string</returns>
+        public static string GetNumber(string Pattern, string SourceString, bool PositiveOnly)
+        {
+            Regex _match = new Regex(Pattern);
+            string Temp = String.Empty;
+
+            if (!PositiveOnly && SourceString.StartsWith("-"))
+                Temp += "-";
+
+            Match m = _match.Match(SourceString);
+            while (m.Success)
+            {
+                Temp += m.Groups["Number"].Value;
+
+                m = m.NextMatch();
+            }
+
+            return Temp;
+        }
+
         /// <summary>
         /// Returns a string that is only numbers including leading '-'
         /// </summary>
