@@ -10,10 +10,10 @@ namespace RegexUnitTests
 
         private readonly TextFilters filters = new TextFilters();
 
-        private static void AssertFiltered(Filter filter, string testString, bool expParsed, string expString)
+        private static void AssertFiltered(Filter filter, string testString, string expString)
         {
             bool parsed = filter(ref testString, out string ErrorMessage);
-            Assert.AreEqual(expParsed, parsed);
+            Assert.IsTrue(parsed);
             Assert.AreEqual(expString, testString);
             Assert.AreEqual(string.Empty, ErrorMessage);
         }
@@ -29,37 +29,37 @@ namespace RegexUnitTests
         [TestMethod]
         public void Int32Only()
         {
-            AssertFiltered(filters.Int32Only, "-12ab34", true, "-1234");
+            AssertFiltered(filters.Int32Only, "-12ab34", "-1234");
         }
 
         [TestMethod]
         public void UInt32Only()
         {
-            AssertFiltered(filters.UInt32Only, "-12ab34", true, "1234");
+            AssertFiltered(filters.UInt32Only, "-12ab34", "1234");
         }
 
         [TestMethod]
         public void Int64Only()
         {
-            AssertFiltered(filters.Int64Only, "-12ab34", true, "-1234");
+            AssertFiltered(filters.Int64Only, "-12ab34", "-1234");
         }
 
         [TestMethod]
         public void UInt64Only()
         {
-            AssertFiltered(filters.UInt64Only, "-12ab34", true, "1234");
+            AssertFiltered(filters.UInt64Only, "-12ab34", "1234");
         }
 
         [TestMethod]
         public void DoubleOnly()
         {
-            AssertFiltered(filters.DoubleOnly, "-12.5ab34", true, "-12.5");
+            AssertFiltered(filters.DoubleOnly, "-12.5ab34", "-12.5");
         }
 
         [TestMethod]
         public void PositiveDoubleOnly()
         {
-            AssertFiltered(filters.PositiveDoubleOnly, "12.5ab34", true, "12.5");
+            AssertFiltered(filters.PositiveDoubleOnly, "12.5ab34", "12.5");
         }
 
         [TestMethod]
