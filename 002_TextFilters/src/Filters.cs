@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace Filters
@@ -228,7 +229,7 @@ namespace Filters
             string FilteredString = this.GetDecimal(SourceString);
             ErrorMessage = string.Empty;
             double value;
-            if (!double.TryParse(FilteredString, out value))
+            if (!double.TryParse(FilteredString, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 SourceString = FilteredString;
                 ErrorMessage = String.Format("'{0}' : Is not a double. Must be between {1} and {2}", FilteredString, double.MinValue, double.MaxValue);
@@ -247,7 +248,7 @@ namespace Filters
             string FilteredString = this.GetPosDecimal(SourceString);
             ErrorMessage = string.Empty;
             double value;
-            if (!double.TryParse(FilteredString, out value))
+            if (!double.TryParse(FilteredString, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 SourceString = FilteredString;
                 ErrorMessage = String.Format("'{0}' : Is not a double.  Must be between 0 and {1}", FilteredString, double.MaxValue);
